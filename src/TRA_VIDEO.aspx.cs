@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class t__quarimex_tra_video : System.Web.UI.Page
+{
+  public string LX_video = "";
+
+  protected void Page_Load(object sender, EventArgs e)
+  {
+   LX_video = String.Format("{0}" ,Request.QueryString["e_napl"]);
+
+   DataBind ();
+  }
+}
