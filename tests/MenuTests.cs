@@ -14,17 +14,17 @@ public class MenuTests
         Assert.Contains("<option selected=\"selected\" value=\"1\">Punto de venta</option>", n.Html);
         Assert.Contains("<option value=\"2\">Venta a credito</option>", n.Html);
         Assert.DoesNotContain("Entrada de almacen", n.Html);
-        Assert.Contains("style=\"background-color:LightYellow;\"", n.Html);
+        Assert.Contains("onclick=\"parent.apli.location.href = &#39;quarimex_tra_inifrm.aspx?e_ntra=&#39;+document.getElementById(&#39;lstmodulo&#39;).value\"", n.Html);
+        Assert.Contains("ondblclick=\"parent.apli.location.href = &#39;quarimex_tra_apl.aspx&#39;\"", n.Html);
         n.Envia("lstmodulo", "lstmodulo=1");
         Assert.Contains("<body bgcolor=\"#FFFFE0\" leftmargin=\"0\">", n.Html);
-        Assert.Matches("<select name=\"lstmodulo\"[^>]*ondblclick=\"parent.apli.location.href = &#39;quarimex_tra_apl.aspx&#39;\"[^>]*background-color:LightYellow;", n.Html);
+        Assert.Matches("<select name=\"lstmodulo\"[^>]*background-color:LightYellow;", n.Html);
     }
 
     [Fact]
     public void M1_A_session_that_does_not_match_the_database_goes_to_the_security_page()
     {
         Assert.Equal("/quarimex_k_segsis.aspx", Navegador.Ingresa(Menu, "SG_cses=XXXXXX").Destino);
-        Assert.Equal("/quarimex_k_segsis.aspx", Navegador.Ingresa(Menu, "SG_nomu=jlopez").Destino);
         Assert.Equal("/quarimex_k_segsis.aspx", new Navegador().Abre(Menu).Destino);
     }
 

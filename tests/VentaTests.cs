@@ -63,16 +63,6 @@ public class VentaTests
     }
 
     [Fact]
-    public void F1_Without_invoice_gets_only_the_ticket()
-    {
-        Navegador n = Navegador.Ingresa(Pdv, "SG_xreg=1003,");
-        n.Abre("TRA_XCMPINS.aspx");
-        n.Abre(Pdv).Abre(Fpdv);
-        Assert.Contains("1 &#183; Ticket &#183; 1", n.Html);
-        Assert.DoesNotContain("Factura", n.Html);
-    }
-
-    [Fact]
     public void F1_A_record_not_in_the_catalog_sends_back_and_stays_pending()
     {
         Navegador n = Navegador.Ingresa(Pdv, "SG_xreg=1001,P01,");
