@@ -8,6 +8,15 @@ public class VentaTests
 
     static string Alerta(Navegador n) { return System.Text.RegularExpressions.Regex.Match(n.Texto, "(if\\(confirm|alert)\\('[^']*'\\)[^;]*;").Value; }
 
+    // Inserts the records of xreg, ticks the invoice box on the point of sale and opens the send page.
+    static Navegador ConFactura(string xreg)
+    {
+        Navegador n = Navegador.Ingresa(Pdv, "SG_xreg=" + xreg);
+        n.Abre("TRA_XCMPINS.aspx");
+        n.Abre(Pdv).Envia("chkfact", "chkfact=on");
+        return n.Abre(Fpdv);
+    }
+
     [Fact]
     public void P1_Open_shows_labels_catalog_and_defaults()
     {
@@ -52,10 +61,7 @@ public class VentaTests
     [Fact]
     public void F1_Valid_records_with_invoice_get_two_formats_and_are_processed()
     {
-        Navegador n = Navegador.Ingresa(Pdv, "SG_xreg=1001,1002,");
-        n.Abre("TRA_XCMPINS.aspx");
-        n.Abre(Pdv).Envia("chkfact", "chkfact=on");
-        n.Abre(Fpdv);
+        Navegador n = ConFactura("1001,1002,");
         Assert.Contains("<option value=\"1\">1 &#183; Ticket &#183; 2 &#183; &#183; Pendiente</option>", n.Html);
         Assert.Contains("<option value=\"2\">2 &#183; Factura &#183; 2 &#183; &#183; Pendiente</option>", n.Html);
         Assert.Contains("<body bgcolor=\"#F0F8FF\">", n.Html);
@@ -74,10 +80,7 @@ public class VentaTests
     [Fact]
     public void F2_F3_Formats_open_and_delete_only_when_one_is_chosen()
     {
-        Navegador n = Navegador.Ingresa(Pdv, "SG_xreg=1001,&SG_factur=1");
-        n.Abre("TRA_XCMPINS.aspx");
-        n.Abre(Pdv).Envia("chkfact", "chkfact=on");
-        n.Abre(Fpdv);
+        Navegador n = ConFactura("1001,");
         Assert.Equal("alert('Necesitas Seleccionar algun Formato?');", Alerta(n.Envia("lnkacce")));
         Assert.Contains("repwindow = window.open('quarimex_tra_rep.aspx?t_nfor=2','','');", n.Envia("lnkacce", "lstseg=2").Texto);
         Assert.Equal("alert('Necesitas Seleccionar algun Formato?');", Alerta(n.Envia("lnkelim", "lstseg")));
