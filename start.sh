@@ -45,5 +45,5 @@ CONF
 nginx -c "$TMP/nginx.conf" &
 PIDS="$PIDS $!"
 
-echo "Open http://127.0.0.1:$PORT/src/TRA_INISEL.aspx"
+echo "Open http://127.0.0.1:$PORT/stubs/ingreso.aspx?SG_nusr=1&SG_nomu=rramirez&SG_cses=A1B2C3&SG_user=Ramon&SG_nrec=1&SG_nmod=1&SG_ntra=1&SG_ntop=1&SG_nope=F107&SG_archi=A1&SG_nope1=F107&SG_archi1=A1&SG_xreg=1001,1002,&SG_nomt=Venta&SG_nomo=Mostrador&e_dest=/src/quarimex_tra_k_reg.htm"
 wait

@@ -52,7 +52,7 @@ public partial class t__quarimex_tra_xactrep_i : System.Web.UI.Page
     A0_Exec ("quarimex$2013..dt_t$_t$f$body001 '" + LX_nope.Replace("'" ,"''") + "'," + G_Clave);
     LX_body = G_String;
 
-    A0_Exec ("quarimex$2013..dt_a$$_$sss_p " + LX_nusr + "," + G_Clave);
+    A0_Exec ("quarimex$2013..dt_a$$_$$sss_p " + LX_nusr + "," + G_Clave);
     LX_sta9 = G_String;
 
     if (LX_sta9.Equals ("9"))

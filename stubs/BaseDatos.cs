@@ -183,7 +183,7 @@ articulo|2|P02|Herrajes del Sur|nacional
         Proc("dt_e$$_$cat_sel_cat", 1, a => Filas("catalogo", c => c[0] == a[0]).Select(c => new[] { c[1] }).ToList());
 
         // Other pages
-        Proc("dt_a$$_$sss_p", 1, a => Filas("usuario", u => u[0] == a[0]).Select(u => new[] { u[4] }).ToList());
+        Proc("dt_a$$_$$sss_p", 1, a => Filas("usuario", u => u[0] == a[0]).Select(u => new[] { u[4] }).ToList());
         Proc("dt_t$_t$i", 1, a =>
         {
             string[] LX_claves = a[5].Split(',').Where(x => x.Length > 0).ToArray();
