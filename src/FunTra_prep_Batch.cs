@@ -13,10 +13,10 @@ public class FunTra_prep_Batch
      SqlCommand comando = new SqlCommand ("quarimex$2013..dt_t$_t$esbatch @p0" ,G_ConectaBD);
      comando.Parameters.AddWithValue ("@p0" ,e_nope);
         G_ConectaBD.Open ();
-        SqlDataReader Reader = comando.ExecuteReader ();
 
      try
        {
+         SqlDataReader Reader = comando.ExecuteReader ();
          while (Reader.Read())
               {
                G_String = String.Format("{0}" ,Reader[0]);

@@ -18,7 +18,7 @@
   <asp:ImageButton ID="imbfondo" runat="server" AlternateText="&gt;|" OnClick="imbfondo_Click" />
   Renglones <asp:TextBox ID="txtrxp" runat="server" Text="5" Columns="3" /><br />
   <asp:Label ID="lbltem" runat="server" /><br />
-  <asp:Label ID="Label1" runat="server" />
+  <asp:Label ID="Label1" runat="server" Visible="false" EnableViewState="false" />
  </form>
 </body>
 </html>

@@ -159,10 +159,10 @@ public partial class t__quarimex_tra_catalog : System.Web.UI.Page
      liscata.Items.Clear ();
      SqlCommand comando = new SqlCommand (instruccionSQL ,G_ConectaBD);
         G_ConectaBD.Open ();
-        SqlDataReader Reader = comando.ExecuteReader ();
 
      try
        {
+         SqlDataReader Reader = comando.ExecuteReader ();
          while (Reader.Read())
           {
            ListItem items = new ListItem ();
@@ -191,10 +191,10 @@ public partial class t__quarimex_tra_catalog : System.Web.UI.Page
     {
      SqlCommand comando = new SqlCommand (instruccionSQL ,G_ConectaBD);
         G_ConectaBD.Open ();
-        SqlDataReader Reader = comando.ExecuteReader ();
 
      try
        {
+         SqlDataReader Reader = comando.ExecuteReader ();
          while (Reader.Read())
           {
            G_Columnas = String.Format("{0}ç" ,Reader[0]);
@@ -219,10 +219,10 @@ public partial class t__quarimex_tra_catalog : System.Web.UI.Page
     {
      SqlCommand comando = new SqlCommand (instruccionSQL ,G_ConectaBD);
         G_ConectaBD.Open ();
-        SqlDataReader Reader = comando.ExecuteReader ();
 
      try
        {
+         SqlDataReader Reader = comando.ExecuteReader ();
          while (Reader.Read())
           {
            G_Columnas = String.Format("{0}ç" ,Reader[0]);

@@ -65,10 +65,10 @@ public partial class t__quarimex_tra_xactrep_i : System.Web.UI.Page
     {
      SqlCommand comando = new SqlCommand (instruccionSQL ,G_ConectaBD);
         G_ConectaBD.Open ();
-        SqlDataReader Reader = comando.ExecuteReader ();
 
      try
        {
+         SqlDataReader Reader = comando.ExecuteReader ();
          while (Reader.Read())
               {
                G_String = String.Format("{0}" ,Reader[0]);

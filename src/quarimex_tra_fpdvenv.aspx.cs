@@ -200,17 +200,17 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
     }
     /// <summary>
     /// Keeps only the first column of the last row read, in G_String. If no rows come back,
-    /// G_String keeps its earlier value. SQL errors raised while reading are stored in G_err rather
-    /// than thrown; errors raised when opening or executing are still thrown.
+    /// G_String keeps its earlier value. SQL errors raised while executing or reading are stored in
+    /// G_err and shown in Label1 rather than thrown; errors raised when opening are still thrown.
     /// </summary>
     protected void W3_SQLString(string instruccionSQL, params string[] valores)
     {
 
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 // Adding the separator character before splitting means G_Col[0] is exactly the
@@ -220,7 +220,7 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
                 G_String = G_Col[0];
             }
         }
-        catch (SqlException e) { G_err = string.Format("{0}", e); }
+        catch (SqlException e) { G_err = string.Format("{0}", e); Label1.Text = "Error: en la lectura"; }
         finally { G_ConectaBD.Close(); }
     }
     protected void ddlcons_SelectedIndexChanged(object sender, EventArgs e)
@@ -295,9 +295,9 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
         lstseg.Items.Clear();
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 System.Web.UI.WebControls.ListItem Item = new System.Web.UI.WebControls.ListItem();
@@ -321,9 +321,9 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
     {
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 G_String = string.Format("{0}", reader[0]);
@@ -340,10 +340,10 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
     {
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
 
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}ç{2}", reader[0], reader[1], reader[2]);

@@ -122,9 +122,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
     {
         SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
         try
         {
+            SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
             while (LeerFilas.Read())
             {
                 ListItem LX = new ListItem();
@@ -158,9 +158,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
     {
         SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
         try
         {
+            SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
             while (LeerFilas.Read())
             {
                
@@ -184,9 +184,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
     {
         SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
         try
         {
+            SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
             while (LeerFilas.Read())
             {
                 ListItem LX = new ListItem();
@@ -209,9 +209,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
     {
         SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
         try
         {
+            SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
             while (LeerFilas.Read())
             {
                 ListItem LX = new ListItem();
@@ -233,9 +233,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
     {
         SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
         try
         {
+            SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
             while (LeerFilas.Read())
             {
                 lbltem.Text = string.Format("{0}" , LeerFilas[0] );
@@ -299,9 +299,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
      {
          SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
          G_ConectaBD.Open();
-         SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
          try
          {
+             SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
              while (LeerFilas.Read())
              {
                  G_Columnas = string.Format("{0}ç{1}", LeerFilas[0], LeerFilas[1]);
@@ -330,9 +330,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
      {
          SqlCommand MostrarRegistros = new SqlCommand(instruccionSQL, G_ConectaBD);
          G_ConectaBD.Open();
-         SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
          try
          {
+             SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
              while (LeerFilas.Read())
              {
                  
@@ -359,9 +359,9 @@ public partial class t__quarimex_tra_men : System.Web.UI.Page
      {
          SqlCommand MostrarRegistros = Comando(instruccionSQL, valores);
          G_ConectaBD.Open();
-         SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
          try
          {
+             SqlDataReader LeerFilas = MostrarRegistros.ExecuteReader();
              while (LeerFilas.Read())
              {
                  G_Columnas = string.Format("{0}ç{1}ç{2}ç{3}ç{4}",

@@ -97,17 +97,17 @@ public partial class t__quarimex_tra_pdvenc : System.Web.UI.Page
     }
     /// <summary>
     /// Keeps only the first column of the last row read, in G_String. If no rows come back,
-    /// G_String keeps its earlier value. SQL errors raised while reading are stored in G_err rather
-    /// than thrown.
+    /// G_String keeps its earlier value. SQL errors raised while executing or reading are stored in
+    /// G_err and shown in Label1 rather than thrown.
     /// </summary>
     protected void X2_Exec(string instruccionSQL, params string[] valores)
     {
 
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 G_Columnas = string.Format("{0}ç", reader[0]);
@@ -115,7 +115,7 @@ public partial class t__quarimex_tra_pdvenc : System.Web.UI.Page
                 G_String = G_Col[0];
             }
         }
-        catch (SqlException e) { G_err = string.Format("{0}", e); }
+        catch (SqlException e) { G_err = string.Format("{0}", e); Label1.Text = "Error: en la lectura"; }
         finally { G_ConectaBD.Close(); }
     }
     protected void radpefe_CheckedChanged(object sender, EventArgs e)
@@ -143,7 +143,7 @@ public partial class t__quarimex_tra_pdvenc : System.Web.UI.Page
         LX_actrep = "1";
         string L_script;
         // A first status column of "0" means there is nothing pending, so the send is blocked.
-        if (LX_sta1.Equals("0"))
+        if (LX_sta1 == null || LX_sta1.Equals("0"))
         {
             L_script = "alert('No hay Registros para Enviar?');";
            Page.ClientScript.RegisterStartupScript(this.GetType(), "MiScript", L_script, true); return;
@@ -170,15 +170,15 @@ public partial class t__quarimex_tra_pdvenc : System.Web.UI.Page
     }
     /// <summary>
     /// Each row must have at least three columns, which become LX_sta1 to LX_sta3. If no rows come
-    /// back, LX_sta1 stays null and the Equals call in lnkenvi_Click throws.
+    /// back, LX_sta1 stays null, which lnkenvi_Click takes as nothing pending.
     /// </summary>
     protected void K0_Exec(string instruccionSQL, params string[] valores)
     {
         SqlCommand comando = X9_Comando(instruccionSQL, valores);
         G_ConectaBD.Open();
-        SqlDataReader reader = comando.ExecuteReader();
         try
         {
+            SqlDataReader reader = comando.ExecuteReader();
             while (reader.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}ç{2}", reader[0], reader[1], reader[2]);

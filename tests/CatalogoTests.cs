@@ -19,6 +19,8 @@ public class CatalogoTests
         Assert.Equal("Pagina 1 de 3", Pagina(n));
         Assert.Contains("window.opener.form1[\"txtcbar\"].value=e_val;", n.Html);
         Assert.Contains("ondblclick=\"fn_cata(document.getElementById(&#39;liscata&#39;).value)\"", n.Html);
+        string LX_estado = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(Regex.Match(n.Html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value));
+        Assert.DoesNotContain("YOUR_SP_KEY", n.Html + LX_estado);
     }
 
     [Fact]
