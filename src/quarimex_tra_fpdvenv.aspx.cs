@@ -26,8 +26,8 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
     string LX_archi, LX_registro = "";
     public string LX_body = "";
     string LX_sta1, LX_sta2, LX_sta3, LX_vecbot = "";
-    Sys_FontSize F_FontSize = new Sys_FontSize();
-    Sys_BorderStyle F_BorderStyle = new Sys_BorderStyle();
+    FontSize F_FontSize = new FontSize();
+    BorderStyle F_BorderStyle = new BorderStyle();
     string LX_nomt, LX_nomo;
     private string L_codigo;
     decimal LX_pag,LX_rxp,LX_nren;
