@@ -47,25 +47,20 @@ public partial class t__quarimex_tra_catalog : System.Web.UI.Page
 
    e_napl = String.Format("{0}" ,Request.QueryString["e_napl"]);
 
-   int l = e_napl.Length;
-   if ( l.Equals(0) == true ) { e_napl = "X"; }
+   if (e_napl.Length.Equals(0)) { e_napl = "X"; }
   
 
    l_ncat = String.Format("{0}" ,Request.QueryString["e_ncat"]);
-   l = l_ncat.Length;
-   if ( l.Equals(0) == true ) { l_ncat = "0"; }
+   if (l_ncat.Length.Equals(0)) { l_ncat = "0"; }
 
    L_xcont = String.Format("{0}" ,Request.QueryString["e_xcont"]);
-   l = L_xcont.Length;
-   if ( l.Equals(0) == true ) { L_xcont = "0"; }
+   if (L_xcont.Length.Equals(0)) { L_xcont = "0"; }
 
    L_xnam = String.Format("{0}" ,Request.QueryString["e_xnam"]);
-   l = L_xnam.Length;
-   if ( l.Equals(0) == true ) { L_xnam = "0"; }
+   if (L_xnam.Length.Equals(0)) { L_xnam = "0"; }
 
    L_xval = String.Format("{0}" ,Request.QueryString["e_xval"]);
-   l = L_xval.Length;
-   if ( l.Equals(0) == true ) { L_xval = "0"; }
+   if (L_xval.Length.Equals(0)) { L_xval = "0"; }
 
    l_ncat  = Sql_Numero (l_ncat);
    L_xcont = Sql_Numero (L_xcont);
@@ -124,7 +119,7 @@ public partial class t__quarimex_tra_catalog : System.Web.UI.Page
      X_npag = String.Format("{0}" ,ViewState["SV_npag"]);
      N_npag = Convert.ToInt32 (X_npag) - 1;
      if (N_npag < 1) { ViewState["SV_npag"] = 1; }
-     else            { ViewState["SV_npag"] = Convert.ToInt32 (X_npag) - 1; }
+     else            { ViewState["SV_npag"] = N_npag; }
 
         X0_LisCata ("quarimex$2013..dt_e$$_$cat_sel " + l_ncat + ",'" + Sql_Texto (txtbusc.Text) + "'" + "," + ViewState ["SV_npag"] + "," + Sql_Numero (txtrxp.Text) + "," + L_xcont + ",'" + L_xnam + "','" + L_xval + "'," +
                     G_Clave);

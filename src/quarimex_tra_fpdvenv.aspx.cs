@@ -255,8 +255,7 @@ public partial class t__quarimex_tra_fpdvenv : System.Web.UI.Page
     protected void lnkelim_Click(object sender, EventArgs e)
     {
 
-        var tlstlen = lstseg.SelectedValue.Length;
-        if (tlstlen.Equals(0))
+        if (lstseg.SelectedValue.Length.Equals(0))
         {
             G_script[1] = "alert('Necesitas Seleccionar algun Formato?');";
             Page.ClientScript.RegisterStartupScript(this.GetType(), "MiScript", G_script[1], true); return;
